@@ -23,7 +23,7 @@ namespace PoINT.Pribetix.MediaQuality
         public Reader()
         {
             // Relative to the process working directory, not the assembly location.
-            this.jobListPath = ".\\MediaCheckJobList.xml";            
+            this.jobListPath = Path.Combine(".", "MediaCheckJobList.xml");            
             this.readerJobList = new List<IReaderJob>();
         }
 
