@@ -12,6 +12,7 @@ static class Data
     public const string Nov15 = "2026-11-15T08:00:00Z";
     public const string Dec1 = "2026-12-01T10:00:00Z";
 
+    /// <summary>The local time of a UTC time as the files write it.</summary>
     public static DateTime Local(string utc)
     {
         return DateTime.Parse(utc);
