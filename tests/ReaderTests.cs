@@ -92,6 +92,10 @@ public class ReaderTests
         Assert.IsType<System.Xml.XmlException>(malformed.InnerException);
 
         Assert.Equal(2, reader.Jobs.Count);
+
+        Data.List(Path.GetDirectoryName(list));
+        reader.Load();
+        Assert.Empty(reader.Jobs);
     }
 
     [Fact]

@@ -327,8 +327,8 @@ namespace PoINT.Pribetix.MediaQuality
         }
 
         /// <summary>
-        /// Can be called repeatedly: drives, volumes and locations found by earlier calls are
-        /// reused, and the name and description are replaced.
+        /// Can be called repeatedly: drives and volumes found by earlier calls are reused, and the
+        /// name and description are replaced.
         /// </summary>
         public void Load(IReaderJob readerJob)
         {
@@ -360,26 +360,26 @@ namespace PoINT.Pribetix.MediaQuality
                 // Match drives
                 drive = GetDriveFromList(cycle.DriveNumber);
 
-                // New drives are never added to driveList, so each cycle creates its own Drive and
-                // the lookup never finds one.
                 if (drive == null)
                 {
                     drive = new Drive(cycle.DriveNumber, cycle.DriveName, cycle.DriveRevision, cycle.DriveSerial);
+                    this.driveList.Add(drive);
                 }
 
                 // Match Device Volume
                 volume = GetVolumeFromList(new VolumeId(cycle.VolumeGUID, cycle.DeviceDisplayName));
 
-                // As with drives, the new volume is not put in volumeList.
                 if (volume == null)
                 {
                     volume = new Volume(cycle.VolumeGUID, cycle.DeviceDisplayName, cycle.VolumeName);
+                    this.volumeList.Add(volume);
                 }
 
                 // Match location
                 location = GetLocationFromList(cycle.DeviceId);
                 
-                // As with drives, the new location is not put in locationList.
+                // The new location is not put in locationList: it is matched by device Id alone, and
+                // each volume in a device has its own magazine, side and slot.
                 if (location == null)
                 {
                     location = new Location(cycle.DeviceId, cycle.DeviceDisplayName, cycle.DeviceName, cycle.DeviceSerial, cycle.Magazine, cycle.Side, cycle.Slot);

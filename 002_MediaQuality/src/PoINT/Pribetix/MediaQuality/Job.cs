@@ -77,9 +77,9 @@ namespace PoINT.Pribetix.MediaQuality
                         this.lastCycleTime = genMediaCheckCycle.StartTime;
 
                     // Each MediaCheck entry in a file becomes its own cycle sharing that file's
-                    // start and end times; a file with no entries leaves this array null, and the
-                    // loop then throws.
-                    foreach (MediaCheck genMediaCheck in genMediaCheckCycle.MediaCheck)
+                    // start and end times; a file with no entries leaves this array null, and adds
+                    // no cycle.
+                    foreach (MediaCheck genMediaCheck in genMediaCheckCycle.MediaCheck ?? new MediaCheck[0])
                     {
                         this.jobCycleList.Add(new JobCycle(genMediaCheckCycle.StartTime, genMediaCheckCycle.EndTime, genMediaCheck));
                     }

@@ -103,9 +103,8 @@ namespace PoINT.Pribetix.MediaQuality
             // Cleared only after the list file parsed, so a failed load keeps the previous jobs.
             this.readerJobList.Clear(); 
 
-            // A list file with no MediaCheckJob elements leaves this array null, and the loop then
-            // throws.
-            foreach(MediaCheckJob genMediaCheckJob in this.jobList.MediaCheckJob)
+            // A list file with no MediaCheckJob elements leaves this array null, and yields no jobs.
+            foreach(MediaCheckJob genMediaCheckJob in this.jobList.MediaCheckJob ?? new MediaCheckJob[0])
             {
                 try
                 {
