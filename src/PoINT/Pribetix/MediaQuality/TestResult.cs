@@ -177,7 +177,7 @@ namespace PoINT.Pribetix.MediaQuality
 
                 if (this.location.Side > 0)
                 {
-                    side = ((char)(65 + this.location.Side - 1)).ToString();
+                    side = ((char)('A' + this.location.Side - 1)).ToString();
                 }
 
                 return side;
